@@ -1,0 +1,29 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace CyreLin.PLCxF3
+{
+    /// <remarks/>
+    [GeneratedCode("xsd", "4.0.30319.1")]
+    [Serializable]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "http://colorexchangeformat.com/CxF3-core")]
+    [XmlRoot(Namespace = "http://colorexchangeformat.com/CxF3-core", IsNullable = false)]
+    public class ProfileCollection
+    {
+        private ProfileType[] profileField;
+
+        /// <remarks/>
+        [XmlElement("Profile")]
+        public ProfileType[] Profile
+        {
+            get { return profileField; }
+            set { profileField = value; }
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using ColorEnumerations;
+
+namespace CyreLin
+{
+    /// <summary>
+    ///     CyreLin Workflow objects identify a workflow by its unique ID
+    ///     and carry its status.
+    /// </summary>
+    public class Workflow : CyreLinNamedIdentifiedBaseObject, IWorkflow
+    {
+        #region ObjectStatuses Status { get; internal set; }
+        /// <summary>
+        ///     Indicates the status of this object as it relates to the Foundational Product Data
+        /// </summary>
+        public ObjectStatuses Status { get; internal set; }
+        #endregion
+
+        #region Equality Helpers
+        /// <summary>
+        ///     Check if the provided Workflow property is equaly in regards to its ID value
+        /// </summary>
+        /// <param name="other">Workflow to check for equality</param>
+        /// <returns>TRUE if both objects are equal</returns>
+        public bool Equals(Workflow other)
+        {
+            // A null argument is never equal, so callers may pass an unchecked reference.
+            if (other == null)
+                return false;
+
+            if (ReferenceEquals(this, other))
+                return true;
+
+            // Equality rests on ID alone, so two instances with different names or statuses but
+            // the same ID compare equal.
+            return other.ID.Equals(ID);
+        }
+
+        /// <summary>
+        ///     Check if the provded object is indeed a Workflow object and determine
+        ///     if it contains the same UUID
+        /// </summary>
+        /// <param name="obj">object to check for comparability</param>
+        /// <returns>TRUE if object is indeed a workflow object and has same UUID</returns>
+        public override bool Equals(object obj)
+        {
+            if (obj == null)
+                return false;
+
+            if (ReferenceEquals(this, obj))
+                return true;
+
+            // An exact type match is required, so a subclass instance never equals a Workflow even
+            // with the same ID.
+            if (obj.GetType() != typeof(Workflow))
+                return false;
+
+            return Equals((Workflow)obj);
+        }
+
+        /// <summary>
+        ///     Get the hashcode for the UUID for this object
+        /// </summary>
+        /// <returns>Hash code for the 36-character UUID</returns>
+        public override int GetHashCode()
+        {
+            // Hashes only ID to stay consistent with Equals, so Workflows with the same ID land in
+            // the same hash bucket.
+            return ID.GetHashCode();
+        }
+        #endregion
+    }
+}
