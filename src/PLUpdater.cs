@@ -219,7 +219,7 @@ namespace CyreLin
 
                         foreach (ReflectanceSpectrum refColor in refColors)
                         {
-                            ColorSpecification cs =
+                            PLCxF3.ColorSpecification cs =
                                 cxf3.Resources.ColorSpecificationCollection.FirstOrDefault(m => m.Id == refColor.ColorSpecification);
 
                             // These defaults apply when no colour specification matches: 400 nm
@@ -460,9 +460,9 @@ namespace CyreLin
                 if (plNode != null)
                 {
                     MemoryStream xmlStream = new MemoryStream(Encoding.UTF8.GetBytes(plBuffer));
-                    XmlSerializer serializer = new XmlSerializer(typeof(CyreLin));
+                    XmlSerializer serializer = new XmlSerializer(typeof(PLCxF3.CyreLin));
 
-                    CyreLin cyreLin = (CyreLin)serializer.Deserialize(xmlStream);
+                    PLCxF3.CyreLin cyreLin = (PLCxF3.CyreLin)serializer.Deserialize(xmlStream);
 
                     foreach (CyreLinPLLibraryPLColor plColor in cyreLin.PLLibrary.PLColor)
                     {

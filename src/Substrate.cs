@@ -1,5 +1,4 @@
 using System;
-using AlraLio.Utility;
 
 namespace CyreLin {
     /// <summary>

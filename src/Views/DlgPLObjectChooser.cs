@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ColorEnumerations;
 using XRite.UI;
 using XRite.UI.Helpers.Transparency;
 using XRite.UI.Interfaces;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using CyreLin.Presenters;
 using XRite.UI;
 using XRite.UI.Scalable.Control;
 using XRite.UI.TigerStudio.Buttons;

@@ -1,0 +1,11 @@
+using System;
+
+namespace CyreLin
+{
+	/// <summary>
+	/// A managed object holding native memory of the SDK, released when it is disposed.
+	/// </summary>
+	public interface IPLSDKObjectBase : IDisposable
+	{
+	}
+}
