@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Reflection;
 using CyreLin.Config;
@@ -46,7 +47,9 @@ namespace CyreLin.Utility
         public static void ConfigureWithDefaults(bool isUpdater)
         {
             string fileName = isUpdater ? Log4NetLogSettings.UpdaterLogFileName : Log4NetLogSettings.LogFileName;
-            var configFile = new FileInfo(Path.Combine(Path.GetDirectoryName(LibraryAssembly.Location), fileName));
+            // CodeBase, not Location: a host that shadow-copies the library (as test runners do)
+            // loads it from a copy that has no configuration file beside it.
+            var configFile = new FileInfo(Path.Combine(Path.GetDirectoryName(new Uri(LibraryAssembly.CodeBase).LocalPath), fileName));
 
             ILoggerRepository repository = LogManager.GetRepository(LibraryAssembly);
             // Resetting first keeps repeated calls from adding appenders twice.
