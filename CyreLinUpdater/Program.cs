@@ -25,9 +25,13 @@ namespace CyreLinUpdater
                 connection.SignInModel.ConnectWithCredentials();
             }
 
+            var subscriptions = ats2IniFile.GetCyreLinSubscriptions();
+            var logger = new Log4NetLogImplementation();
+            logger.InfoFormat("Importing {0} subscribed palettes", subscriptions.Count);
             new PLUpdater(connection.BuiltInPLSDKWrapper, connection.PLSDKWrapper).Update(new DefaultTargetGenerator(),
-                new ColorDataSource(), new TargetDataSource(), ats2IniFile.GetCyreLinSubscriptions(),
+                new ColorDataSource(), new TargetDataSource(), subscriptions,
                 connection.BuiltInPLSDKWrapper.GetPalettes(), connection.PLSDKWrapper.GetPalettes(), false, false);
+            logger.Info("Import finished");
         }
     }
 }

@@ -18,15 +18,15 @@ namespace Host
         {
             Log4NetLogImplementation.ConfigureWithDefaults(false);
             var ats2IniFile = new ATS2IniFile();
-            var dialogs = new PLDialogs(ats2IniFile);
             var shower = new Shower();
 
             switch (args.Length > 0 ? args[0] : "signin")
             {
                 case "signin":
-                    dialogs.CreateSignInPresenter(shower).ShowDialog();
+                    new PLDialogs(ats2IniFile).CreateSignInPresenter(shower).ShowDialog();
                     break;
                 case "chooser":
+                    var dialogs = new PLDialogs(ats2IniFile);
                     dialogs.CreateSignInPresenter(shower).SilentLogin();
                     dialogs.CreatePaletteChooserPresenter(shower).ShowDialog();
                     break;

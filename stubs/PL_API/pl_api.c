@@ -11,7 +11,7 @@
 #define PATH_LEN 4352
 
 /* Error codes (PLSDKError) and error sources (PLSDKErrorSource) used here. */
-enum { OK = 0, NOT_INITIALIZED = 25001, INVALID_HANDLE = 25003, INVALID_ARGUMENT = 25004, INVALID_CALL_SEQ = 25007,
+enum { OK = 0, NOT_INITIALIZED = 25001, NOMEM = 25002, INVALID_HANDLE = 25003, INVALID_ARGUMENT = 25004, INVALID_CALL_SEQ = 25007,
 	NO_CACHE = 25012, NO_PALETTE = 25015, CONNECT = 25022, CACHE_WRITE = 25055,
 	WS_07_BAD_USERNAME_OR_PWD = 25407, WS_11_NO_DATA = 25411, WS_13_NO_LICENSE = 25413, WS_15_ACT_CODE_INVALID = 25415 };
 enum { BY_SYSTEM = 0x1, BY_NETWORK = 0x2, BY_SERVER = 0x4, BY_LICENSING = 0x8, BY_API = 0x20, BY_APP = 0x40, BY_USER = 0x80 };
@@ -205,14 +205,12 @@ static int sign_in(PLHandle *h, const char *base, const char *user, const char *
 	char path[PATH_LEN];
 	h->signed_in = 0;
 	if (!island && !base) return set_error(h, CONNECT, by, getenv("CYRELIN_SERVER"));
-	snprintf(path, sizeof path, "%s/users/%s", base ? base : "", user ? user : "");
-	if (!is_dir(base) || !empty_to_null(user) || !is_dir(path))
-		return set_error(h, island ? NO_CACHE : WS_07_BAD_USERNAME_OR_PWD, by, island ? base : user);
-	strcat(path, "/password");
-	char *stored = read_file(path);
-	size_t n = stored ? strlen(stored) : 0;
+	snprintf(path, sizeof path, "%s/users/%s/password", base ? base : "", user ? user : "");
+	char *stored = is_dir(base) && empty_to_null(user) ? read_file(path) : NULL;
+	if (!stored) return set_error(h, island ? NO_CACHE : WS_07_BAD_USERNAME_OR_PWD, by, island ? base : user);
+	size_t n = strlen(stored);
 	while (n && (stored[n - 1] == '\n' || stored[n - 1] == '\r')) stored[--n] = 0;
-	int good = stored && !strcmp(stored, password ? password : "");
+	int good = !strcmp(stored, password ? password : "");
 	free(stored);
 	if (!good) return set_error(h, WS_07_BAD_USERNAME_OR_PWD, by, user);
 	if (!user_has_palette(base, user, NULL)) return set_error(h, WS_13_NO_LICENSE, by, user);
@@ -254,7 +252,7 @@ int PL_CreateHandle(void **pHandle)
 	if (!pHandle) return INVALID_ARGUMENT;
 	*pHandle = NULL;
 	if (__atomic_load_n(&init_count, __ATOMIC_SEQ_CST) == 0) return NOT_INITIALIZED;
-	return (*pHandle = calloc(1, sizeof(PLHandle))) ? OK : 25002 /* PL_ERR_NOMEM */;
+	return (*pHandle = calloc(1, sizeof(PLHandle))) ? OK : NOMEM;
 }
 
 int PL_CloseHandle(void **pHandle)

@@ -29,18 +29,17 @@ namespace XRite.UI.TigerStudio.Dialogs
         {
             TitleText = title;
             CenterPanelVisible = true;
-            var label = new Label { AutoSize = true, MaximumSize = new Size(420, 0), Location = new Point(Gap, Gap), Text = message };
-            Controls.Add(label);
-            int width = Math.Max(label.PreferredSize.Width, buttons.Length * (ButtonWidth + Gap) - Gap);
-            int top = Gap + label.PreferredSize.Height + Gap;
-            int left = Gap + width;
-            for (int i = buttons.Length - 1; i >= 0; i--)
+            Size textSize = TextRenderer.MeasureText(message, Font, new Size(420, 0), TextFormatFlags.WordBreak) + new Size(8, 4);
+            Controls.Add(new Label { Location = new Point(Gap, TitleBarHeight + Gap), Size = textSize, Text = message });
+            int width = Math.Max(textSize.Width, buttons.Length * (ButtonWidth + Gap) - Gap);
+            int top = TitleBarHeight + Gap + textSize.Height + Gap;
+            int left = Gap + width - (buttons.Length * (ButtonWidth + Gap) - Gap);
+            foreach (BtnAction button in buttons)
             {
-                left -= ButtonWidth;
-                buttons[i].SetBounds(left, top, ButtonWidth, ButtonHeight);
-                buttons[i].ForeColor = Color.White;
-                Controls.Add(buttons[i]);
-                left -= Gap;
+                button.SetBounds(left, top, ButtonWidth, ButtonHeight);
+                button.ForeColor = Color.White;
+                Controls.Add(button);
+                left += ButtonWidth + Gap;
             }
             ClientSize = new Size(width + 2 * Gap, top + ButtonHeight + Gap);
             AcceptButton = buttons[0];
@@ -76,17 +75,17 @@ namespace XRite.UI.VirtualKeyboard
     /// </summary>
     public class FrmVirtualKeyboard : FrmTemplate
     {
-        private readonly BtnEditBox _value = new BtnEditBox { Location = new Point(16, 16), Size = new Size(320, 30), RoundCorners = 10 };
+        private readonly BtnEditBox _value = new BtnEditBox { Location = new Point(16, TitleBarHeight + 16), Size = new Size(320, 30), RoundCorners = 10 };
 
         public FrmVirtualKeyboard()
         {
             CenterPanelVisible = true;
             var ok = new BtnActionHighlighted { Text = "OK", DialogResult = DialogResult.OK, ForeColor = Color.White };
-            ok.SetBounds(236, 62, 100, 32);
+            ok.SetBounds(236, TitleBarHeight + 62, 100, 32);
             Controls.Add(_value);
             Controls.Add(ok);
             AcceptButton = ok;
-            ClientSize = new Size(352, 110);
+            ClientSize = new Size(352, TitleBarHeight + 110);
         }
 
         public void SetTitle(string title)
