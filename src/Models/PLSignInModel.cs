@@ -64,6 +64,8 @@ namespace CyreLin.Models
 
             set
             {
+                _sdkBuiltInTarget.CacheFolder = value;
+                _sdkTarget.CacheFolder = value;
                 _ats2IniFile.SetCyreLinCacheFolder(value);
             }
         }

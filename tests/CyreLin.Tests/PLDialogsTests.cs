@@ -99,11 +99,18 @@ public class PLDialogsTests : IDisposable
 		Assert.Equal(string.Format(S("OfflineCacheFileCreatedMessage"), folder), _shower.Messages.Last());
 		Assert.Equal("secret1", new PLCredentialsModel(new Log4NetLogImplementation()).Password);
 
-		// The next start works offline from the folder, which holds no answers yet.
+		// The same session works offline from the folder: not populated at first, then given the offline data.
 		_shower.Messages.Clear();
-		view = SignInView(Start());
-		SignIn(view, "jane", "secret1");
-		Assert.Equal(new[] { S("OfflineCacheNotPopulatedMessage") }, _shower.Messages);
+		Click(Find(view, "_btnSignIn"));
+		string server = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "server");
+		foreach (string file in Directory.GetFiles(server, "*", SearchOption.AllDirectories))
+		{
+			string copy = folder + file.Substring(server.Length);
+			Directory.CreateDirectory(Path.GetDirectoryName(copy));
+			File.Copy(file, copy);
+		}
+		Click(Find(view, "_btnSignIn"));
+		Assert.Equal(new[] { S("OfflineCacheNotPopulatedMessage"), S("PLSignedInSuccessfullyMessage") }, _shower.Messages);
 		_shower.Folder = _root;
 		Click(Find(view, "_btnChangeCacheFolder"));
 		Assert.Equal(_root, ini.GetCyreLinCacheFolder());
