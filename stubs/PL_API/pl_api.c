@@ -13,8 +13,10 @@
 /* Error codes (PLSDKError) and error sources (PLSDKErrorSource) used here. */
 enum { OK = 0, NOT_INITIALIZED = 25001, NOMEM = 25002, INVALID_HANDLE = 25003, INVALID_ARGUMENT = 25004, INVALID_CALL_SEQ = 25007,
 	NO_CACHE = 25012, NO_PALETTE = 25015, CONNECT = 25022, CACHE_WRITE = 25055,
-	WS_07_BAD_USERNAME_OR_PWD = 25407, WS_11_NO_DATA = 25411, WS_13_NO_LICENSE = 25413, WS_15_ACT_CODE_INVALID = 25415 };
-enum { BY_SYSTEM = 0x1, BY_NETWORK = 0x2, BY_SERVER = 0x4, BY_LICENSING = 0x8, BY_API = 0x20, BY_APP = 0x40, BY_USER = 0x80 };
+	USER_ABORT = 25201, WS_07_BAD_USERNAME_OR_PWD = 25407, WS_11_NO_DATA = 25411, WS_13_NO_LICENSE = 25413, WS_15_ACT_CODE_INVALID = 25415 };
+enum { BY_SYSTEM = 0x1, BY_NETWORK = 0x2, BY_SERVER = 0x4, BY_LICENSING = 0x8, BY_API = 0x20, BY_APP = 0x40, BY_USER = 0x80, BY_STATUS = 0x1100 };
+/* State flags (PLSDKStateFlags) and info type (PLSDKCallbackInfoType) of a status report. */
+enum { STATE_BUSY = 0x01, STATE_PROGRESSING = 0x04, STATE_PERCENT = 0x10, INFO_TYPE_STATUS = 1 };
 
 /* Error information as PLSDKErrorInfo reads it: uint value, two ushort sources, then eight char* texts. */
 typedef struct {
@@ -23,7 +25,17 @@ typedef struct {
 	const char *origin_text, *blame_text, *error_symbol, *error_text, *by_text, *subsys_text, *object_text, *action_text;
 } PLErrorInfo;
 
-typedef int (*PLStatusCallback)(void *app_context, void *status_info);
+/* Status report as PLSDKStatusInfo reads it: four bytes, two uint counts, ushort type, short level, then the error information. */
+typedef struct {
+	char throbber;
+	uint8_t state_flags, percent, percent_items;
+	uint32_t items_completed, items_total;
+	uint16_t info_type;
+	int16_t info_level;
+	PLErrorInfo msg;
+} PLStatusInfo;
+
+typedef int (*PLStatusCallback)(void *app_context, PLStatusInfo *status_info);
 
 /* One session: its last error, default cache flags, status callback and signed-in user. */
 typedef struct {
@@ -44,6 +56,7 @@ static const PLErrorEntry errors[] = {
 	{ NOT_INITIALIZED, "PL_ERR_NOT_INITIALIZED", "The SDK is not initialized.", "Call PL_Init first.", BY_API, BY_APP },
 	{ INVALID_HANDLE, "PL_ERR_INVALID_HANDLE", "The SDK handle is not valid.", "Create a handle with PL_CreateHandle.", BY_API, BY_APP },
 	{ INVALID_ARGUMENT, "PL_ERR_INVALID_ARGUMENT", "An argument is missing or not valid.", "Check the arguments of the call.", BY_API, BY_APP },
+	{ USER_ABORT, "PL_ERR_USER_ABORT", "The call was stopped by the application.", "Let the call run to its end.", BY_APP, BY_USER },
 	{ INVALID_CALL_SEQ, "PL_ERR_INVALID_CALL_SEQ", "No user is signed in on this handle.", "Sign in before asking for data.", BY_API, BY_APP },
 	{ NO_CACHE, "PL_ERR_NO_CACHE", "The offline cache holds no data for this user.", "Populate the cache folder or choose another one.", BY_API, BY_USER },
 	{ NO_PALETTE, "PL_ERR_NO_PALETTE", "The palette is not available to this user.", "Choose a palette of the user's subscription.", BY_SERVER, BY_USER },
@@ -363,6 +376,33 @@ int PL_Offline_IslandLogin(PLHandle *h, const char *username, const char *passwo
 	return h && sign_in(h, cacheFullPath, username, password, 1, "PL_Offline_IslandLogin");
 }
 
+/* Reports reading the palette's objects through the status callback, at the start and after each object (or once
+   at 100 percent when it has none); false, with the handle's error set, when the callback answers negative. */
+static int report_palette_progress(PLHandle *h, const char *cxf, const char *guid, const char *by)
+{
+	PLStatusInfo status;
+	const char *e;
+	uint32_t total = 0;
+	if (!h->callback) return 1;
+	for (const char *p = cxf; next_element(p, "cc:Object", &e); p = e) total++;
+	memset(&status, 0, sizeof status);
+	status.state_flags = STATE_BUSY | STATE_PROGRESSING | STATE_PERCENT;
+	status.items_total = total;
+	status.info_type = INFO_TYPE_STATUS;
+	fill_error(&status.msg, OK, by, NULL);
+	status.msg.origin = status.msg.blame = BY_STATUS;
+	status.msg.origin_text = status.msg.blame_text = source_text(BY_STATUS);
+	status.msg.by_text = by;
+	status.msg.object_text = guid;
+	uint32_t steps = total ? total : 1;
+	for (uint32_t i = 0; i <= steps; i++) {
+		status.items_completed = i < total ? i : total;
+		status.percent = i * 100 / steps;
+		if (h->callback && h->callback(h->context, &status) < 0) return set_error(h, USER_ABORT, by, guid);
+	}
+	return 1;
+}
+
 char *PL_ListDetails(PLHandle *h, int requestID, const char *forGUID)
 {
 	static const char *const by = "PL_ListDetails";
@@ -395,6 +435,7 @@ char *PL_ListDetails(PLHandle *h, int requestID, const char *forGUID)
 		if (count == 0) return free(one), set_error(h, WS_11_NO_DATA, by, guid), NULL;
 		xml = one;
 	}
+	if (!kind && !report_palette_progress(h, xml, guid, by)) return free(xml), NULL;
 	set_error(h, OK, by, NULL);
 	return xml;
 }

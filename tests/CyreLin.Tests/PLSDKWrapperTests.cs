@@ -86,6 +86,29 @@ public class PLSDKWrapperTests : IDisposable
 	}
 
 	[Fact]
+	public void StatusUpdatedFollowsAPaletteReadAndAnAbortStopsIt()
+	{
+		Assert.True(_sdk.Login(User, Password, App));
+		Guid palette = Guid.Parse("7e570001-0000-4000-8000-000000000001");
+		var reports = new List<PLSDKStatusInfo>();
+		Func<PLSDKStatusInfo, PLSDKCallbackReturn> follow = status =>
+		{
+			reports.Add(status);
+			return PLSDKCallbackReturn.PL_CB_RETURN_NORMAL;
+		};
+		_sdk.StatusUpdated += follow;
+		Assert.NotNull(_sdk.GetPaletteCxf(palette));
+		// The palette holds three objects: reported at the start and after each one.
+		Assert.Equal(new[] { "0% 0/3", "33% 1/3", "66% 2/3", "100% 3/3" },
+			reports.Select(r => $"{r.percent}% {r.items_completed}/{r.items_total}"));
+
+		_sdk.StatusUpdated -= follow;
+		_sdk.StatusUpdated += status => PLSDKCallbackReturn.PL_CB_RETURN_ABORT;
+		Assert.Null(_sdk.GetPaletteCxf(palette));
+		Assert.Equal(PLSDKError.PL_ERR_USER_ABORT, _sdk.LastErrorCode);
+	}
+
+	[Fact]
 	public void EveryActivationIsRefused()
 	{
 		foreach (Func<bool> activate in new Func<bool>[]
