@@ -72,7 +72,7 @@ static const PLErrorEntry unknown_error = { 0, "PL_ERR_UNKNOWN", "Unknown error.
 static const struct { uint16_t flag; const char *text; } sources[] = {
 	{ BY_SYSTEM, "System" }, { BY_NETWORK, "Network" }, { BY_SERVER, "Server" }, { BY_LICENSING, "Licensing" },
 	{ 0x10, "SSL" }, { BY_API, "API" }, { BY_APP, "Application" }, { BY_USER, "User" }, { 0x100, "Information" },
-	{ 0x1000, "State" }, { 0x1100, "Status" }, { 0x8000, "Trace" },
+	{ 0x1000, "State" }, { BY_STATUS, "Status" }, { 0x8000, "Trace" },
 };
 
 /* The kinds of request types 0..7: each is served from <Kind>.xml, its elements keyed by <Kind>OID. */

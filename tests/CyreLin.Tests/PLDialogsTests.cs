@@ -28,6 +28,7 @@ public class PLDialogsTests : IDisposable
 {
 	private const string TestInks = "7e570001-0000-4000-8000-000000000001", PersonalInks = "7e570001-0000-4000-8000-000000000002";
 	private static readonly string[] Variables = { "CYRELIN_SERVER", "CYRELIN_HOST_DATA", "CYRELIN_CREDENTIALS" };
+	private static readonly string Server = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "server");
 	private static readonly ResourceManager Strings = new ResourceManager("PressToolOptionsEditor.PressToolOptionsEditorStrings", typeof(PLDialogs).Assembly);
 	private static readonly DateTime Expiry = new DateTime(1970, 1, 1).ToLocalTime().AddSeconds(1830297600);
 	private readonly string[] _saved = Variables.Select(Environment.GetEnvironmentVariable).ToArray();
@@ -38,7 +39,7 @@ public class PLDialogsTests : IDisposable
 
 	public PLDialogsTests()
 	{
-		Environment.SetEnvironmentVariable("CYRELIN_SERVER", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "server"));
+		Environment.SetEnvironmentVariable("CYRELIN_SERVER", Server);
 		Environment.SetEnvironmentVariable("CYRELIN_HOST_DATA", Path.Combine(_root, "host"));
 		Environment.SetEnvironmentVariable("CYRELIN_CREDENTIALS", Path.Combine(_root, "credentials"));
 	}
@@ -102,10 +103,9 @@ public class PLDialogsTests : IDisposable
 		// The same session works offline from the folder: not populated at first, then given the offline data.
 		_shower.Messages.Clear();
 		Click(Find(view, "_btnSignIn"));
-		string server = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "server");
-		foreach (string file in Directory.GetFiles(server, "*", SearchOption.AllDirectories))
+		foreach (string file in Directory.GetFiles(Server, "*", SearchOption.AllDirectories))
 		{
-			string copy = folder + file.Substring(server.Length);
+			string copy = folder + file.Substring(Server.Length);
 			Directory.CreateDirectory(Path.GetDirectoryName(copy));
 			File.Copy(file, copy);
 		}
