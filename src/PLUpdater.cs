@@ -212,7 +212,10 @@ namespace CyreLin
                             continue;
                         }
 
-                        substrateNames.Add(plColor.Substrate.name);
+                        if (plObj.ObjectType == "Substrate")
+                        {
+                            substrateNames.Add(substrate);
+                        }
 
                         IEnumerable<ReflectanceSpectrum> refColors = plObj.ColorValues.Where(m => m.GetType().FullName == "CyreLin.PLCxF3.ReflectanceSpectrum").Select(m => (ReflectanceSpectrum)m);
                         List<ColorData> colorDataList = new List<ColorData>();
@@ -288,7 +291,7 @@ namespace CyreLin
                             if (!string.IsNullOrEmpty(measurementCondition))
                             {
                                 // D50/2° and any unlisted illuminant fall back to User5. D50/10°
-                                // maps to User6, D65/2° to User5, and D65/10° to User8.
+                                // maps to User6, D65/2° to User7, and D65/10° to User8.
                                 EIllumObs illumObs = EIllumObs.User5;
 
                                 switch (eIlluminantType)
@@ -304,7 +307,7 @@ namespace CyreLin
                                         switch (eObserverType)
                                         {
                                             case EObserverType.Item2_Degree:
-                                                illumObs = EIllumObs.User5;
+                                                illumObs = EIllumObs.User7;
                                                 break;
 
                                             case EObserverType.Item10_Degree:

@@ -6,6 +6,7 @@ namespace XRite.ColorEnumerations
     {
         User5,
         User6,
+        User7,
         User8
     }
 

@@ -83,6 +83,20 @@ public class PLUpdaterTests : IDisposable
 	}
 
 	[Fact]
+	public void ASubstrateAfterItsInksStillGivesAPaperTarget()
+	{
+		string cxfPath = Path.Combine(_root, "server", "palettes", TestInks + ".cxf");
+		XDocument cxf = XDocument.Load(cxfPath);
+		XElement substrate = cxf.Descendants().Single(o => (string)o.Attribute("ObjectType") == "Substrate");
+		substrate.Remove();
+		cxf.Descendants(substrate.Name).Last().AddAfterSelf(substrate);
+		File.WriteAllText(cxfPath, cxf.ToString());
+		Assert.True(_connection.SignInModel.ConnectWithBuiltInCredentials());
+		Update(TestInks);
+		Assert.Equal(new[] { "Test Paper M0", "Test Paper M1" }, Targets().Where(f => f[4] == "Paper").Select(f => f[5] + " " + f[2]));
+	}
+
+	[Fact]
 	public void DeprecatedPaletteUpdatesAnExistingGroupButCreatesNone()
 	{
 		Assert.True(_connection.SignInModel.ConnectWithCredentials("jane", "secret1"));
