@@ -104,12 +104,13 @@ namespace CyreLin.Models
 
         /// <summary>
         /// Handle reset and cache flags are applied before the blank check, so a blank call still
-        /// clears any existing session handle. Credentials are stored only after a successful
-        /// login.
+        /// clears any existing session handle and sign-in. Credentials are stored only after a
+        /// successful login.
         /// </summary>
         public bool ConnectWithCredentials(string userName, string password)
         {
             _sdkTarget.PLResetHandle();
+            IsSignedIn = false;
             _sdkTarget.SetDefaultCacheFlags(PLSDKCacheControlDirective.QUICK_REFRESH);
 
             if (userName.IsNullOrEmpty() || password.IsNullOrEmpty())

@@ -267,14 +267,12 @@ namespace CyreLin.Views
         /// </param>
         private void OnListBoxItemSelected(ListBoxItem obj)
         {
-            // The lookup goes by item name, not by reference, so two objects sharing a name map to
-            // the same click.
+            // The lookup goes by item reference, so two objects sharing a name stay apart.
             List<ICyreLinNamedIdentifiedBaseObject> workflow = _plObjects
-                .Where(x => x.Value.Name.Equals(obj.Name))
+                .Where(x => x.Value == obj)
                 .Select(x => x.Key).ToList();
 
-            // When several entries share the clicked name, only the first in dictionary order is
-            // raised; no match raises nothing.
+            // No match raises nothing.
             if (workflow.Any())
             {
                 EObjectSelected?.Invoke(workflow.First());

@@ -690,9 +690,9 @@ namespace CyreLin.Views
 
       private void OnPaletteClicked(ListBoxItem obj)
       {
-         // The clicked item is matched back to its palette ID by display name, not by reference.
-         // When several entries share a name, only the first matching key is reported.
-         List<string> keys = _palettes.Where(x => x.Value.Name.Equals(obj.Name)).Select(x => x.Key).ToList();
+         // The clicked item is matched back to its palette ID by reference, so entries that share
+         // a display name stay apart.
+         List<string> keys = _palettes.Where(x => x.Value == obj).Select(x => x.Key).ToList();
          // A click on an item with no entry in _palettes raises neither PaletteSelected nor
          // PaletteDeselected.
          if (keys.Any())

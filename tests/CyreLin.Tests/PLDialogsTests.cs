@@ -70,6 +70,8 @@ public class PLDialogsTests : IDisposable
 		nextStart.CreateSignInPresenter(_shower).SilentLogin();
 		Assert.True(nextStart.SignInModel.IsSignedIn);
 		Assert.Equal(2, _shower.Messages.Count);
+		nextStart.SignInModel.ConnectWithCredentials("jane", "wrong");
+		Assert.False(nextStart.SignInModel.IsSignedIn);
 
 		Click(Find(view, "_btnSignIn"));
 		Assert.False(dialogs.SignInModel.IsSignedIn);
@@ -103,12 +105,7 @@ public class PLDialogsTests : IDisposable
 		// The same session works offline from the folder: not populated at first, then given the offline data.
 		_shower.Messages.Clear();
 		Click(Find(view, "_btnSignIn"));
-		foreach (string file in Directory.GetFiles(Server, "*", SearchOption.AllDirectories))
-		{
-			string copy = folder + file.Substring(Server.Length);
-			Directory.CreateDirectory(Path.GetDirectoryName(copy));
-			File.Copy(file, copy);
-		}
+		CopyServer(folder);
 		Click(Find(view, "_btnSignIn"));
 		Assert.Equal(new[] { S("OfflineCacheNotPopulatedMessage"), S("PLSignedInSuccessfullyMessage") }, _shower.Messages);
 		_shower.Folder = _root;
@@ -158,6 +155,19 @@ public class PLDialogsTests : IDisposable
 	}
 
 	[Fact]
+	public void OfTwoPalettesOfOneNameTheClickedOneIsChosen()
+	{
+		string server = Path.Combine(_root, "server"), palettes = Path.Combine(server, "users", "jane", "Palette.xml");
+		CopyServer(server);
+		File.WriteAllText(palettes, File.ReadAllText(palettes).Replace("Test Personal Inks", "Test Inks"));
+		Environment.SetEnvironmentVariable("CYRELIN_SERVER", server);
+		IPLPaletteChooserPresenter chooser;
+		DlgPLPaletteChooser view = Chooser(out chooser);
+		ClickItem(view, "_lbxPLPalettes", "Test Inks", 1);
+		Assert.Equal(new[] { PersonalInks }, chooser.SelectedPalettes);
+	}
+
+	[Fact]
 	public void FiltersNarrowTheListAndUncheckingOneRestoresIt()
 	{
 		DlgPLPaletteChooser view = Chooser(out _);
@@ -197,6 +207,16 @@ public class PLDialogsTests : IDisposable
 	}
 
 	private static string S(string key) => Strings.GetString(key);
+
+	private static void CopyServer(string folder)
+	{
+		foreach (string file in Directory.GetFiles(Server, "*", SearchOption.AllDirectories))
+		{
+			string copy = folder + file.Substring(Server.Length);
+			Directory.CreateDirectory(Path.GetDirectoryName(copy));
+			File.Copy(file, copy);
+		}
+	}
 
 	private PLDialogs Start()
 	{
@@ -252,11 +272,11 @@ public class PLDialogsTests : IDisposable
 		else Raise(control, "OnClick", EventArgs.Empty);
 	}
 
-	/// <summary>Clicks the named item of a stand-in list box with the left mouse button.</summary>
-	private static void ClickItem(Control root, string list, string item)
+	/// <summary>Clicks the nth item of that name in a stand-in list box with the left mouse button.</summary>
+	private static void ClickItem(Control root, string list, string item, int nth = 0)
 	{
 		ListBox box = Find(root, list).Controls.OfType<ListBox>().Single();
-		Rectangle r = box.GetItemRectangle(box.Items.Cast<ListBoxItem>().ToList().FindIndex(i => i.Name == item));
+		Rectangle r = box.GetItemRectangle(box.Items.Cast<ListBoxItem>().Select((i, n) => i.Name == item ? n : -1).Where(n => n >= 0).ElementAt(nth));
 		Raise(box, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, r.X + 1, r.Y + 1, 0));
 	}
 
