@@ -37,8 +37,17 @@ namespace CyreLin
 			int errorCode = PL_Init(interfaceVersion);
 			LogErrorAndThrow("PL_Init", errorCode);
 			// Creates the first handle; PLResetHandle also registers the status callback and
-			// applies the cache mode, so every SDK call below relies on it having run.
-			PLResetHandle();
+			// applies the cache mode, so every SDK call below relies on it having run. If it
+			// fails, the handle, the pinning GCHandle and PL_Init are released before rethrowing.
+			try
+			{
+				PLResetHandle();
+			}
+			catch
+			{
+				Dispose();
+				throw;
+			}
 		}
 
 		/// <summary>

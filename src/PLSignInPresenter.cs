@@ -43,7 +43,7 @@ namespace CyreLin
             AttachListeners();
 
             // Runs a sign-in attempt during construction; _validatedOnLoad suppresses the success
-            // popup for this attempt only, and any failure clears it.
+            // popup for this attempt only, and any failure or success clears it.
             if (validateOnLoad)
             {
                 _validatedOnLoad = true;
@@ -132,6 +132,7 @@ namespace CyreLin
                             _shower.PopupMessageBoxWithTitle(_resourceBundle.GetString("PLSignedInSuccessfullyMessage"), _resourceBundle.GetString("PLSignedInSuccessfullyTitle"));
                             
                         }
+                        _validatedOnLoad = false;
                         return;
                     }
                 }

@@ -49,9 +49,9 @@ namespace CyreLin.Utility
                     else
                     {
                         string defaultLogName = GetDefaultLogName();
-                        // Reached with a null container, this throws. A null result is cached as
+                        // With a null container nothing is found. A null result is cached as
                         // null, so lookup is retried on every call until one is found.
-                        _logImplementation = _injectionContainer.TryGetInstance<ILogImplementation, string>(defaultLogName);
+                        _logImplementation = _injectionContainer?.TryGetInstance<ILogImplementation, string>(defaultLogName);
                     }
                 }
                 return _logImplementation;
@@ -171,10 +171,10 @@ namespace CyreLin.Utility
             if (_dateTimeUtility == null)
                 throw new ApplicationException("Cannot use this method when initializing logger without injection.");
 
-            // Minutes and Seconds are components, so an operation of 1 h 2 min 5 s shows as "2:05
-            // min (3725.00 sec)". TotalSeconds carries the full duration.
+            // Whole minutes include the hours, so an operation of 1 h 2 min 5 s shows as "62:05
+            // min (3725.00 sec)".
             TimeSpan    howLong = _dateTimeUtility.Now - _timeStarted;
-            string      suffix  = string.Format(" (completed in {0}:{1:00} min ({2:0.00} sec)", howLong.Minutes, howLong.Seconds, howLong.TotalSeconds);
+            string      suffix  = string.Format(" (completed in {0}:{1:00} min ({2:0.00} sec)", (int)howLong.TotalMinutes, howLong.Seconds, howLong.TotalSeconds);
 
             // The suffix is appended to the format string itself, so braces in the suffix would be
             // read as format items. Only digits and text are inserted, so it holds none.

@@ -91,6 +91,7 @@ public class InjectionContainerTests
 		Library();
 		string message = "probe " + Guid.NewGuid();
 		LogWrapper.CreateLogWrapper().Info(message);
+		new LogWrapper(null).Info("without a container nothing is logged");
 
 		string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "cyrelin.log");
 		using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
