@@ -208,7 +208,8 @@ public class PLDialogsTests : IDisposable
 
 	private static string S(string key) => Strings.GetString(key);
 
-	private static void CopyServer(string folder)
+	/// <summary>Copies the test service into the folder; the updater tests use it too.</summary>
+	internal static void CopyServer(string folder)
 	{
 		foreach (string file in Directory.GetFiles(Server, "*", SearchOption.AllDirectories))
 		{
@@ -276,7 +277,7 @@ public class PLDialogsTests : IDisposable
 	private static void ClickItem(Control root, string list, string item, int nth = 0)
 	{
 		ListBox box = Find(root, list).Controls.OfType<ListBox>().Single();
-		Rectangle r = box.GetItemRectangle(box.Items.Cast<ListBoxItem>().Select((i, n) => i.Name == item ? n : -1).Where(n => n >= 0).ElementAt(nth));
+		Rectangle r = box.GetItemRectangle(box.Items.IndexOf(box.Items.Cast<ListBoxItem>().Where(i => i.Name == item).ElementAt(nth)));
 		Raise(box, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, r.X + 1, r.Y + 1, 0));
 	}
 

@@ -25,13 +25,7 @@ public class PLUpdaterTests : IDisposable
 
 	public PLUpdaterTests()
 	{
-		string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "server");
-		foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
-		{
-			string copy = Path.Combine(_root, "server", file.Substring(source.Length + 1));
-			Directory.CreateDirectory(Path.GetDirectoryName(copy));
-			File.Copy(file, copy);
-		}
+		PLDialogsTests.CopyServer(Path.Combine(_root, "server"));
 		for (int i = 0; i < Variables.Length; i++)
 		{
 			Environment.SetEnvironmentVariable(Variables[i], Path.Combine(_root, Variables[i]));
