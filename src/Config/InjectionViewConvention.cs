@@ -12,9 +12,9 @@ namespace CyreLin.Config
 		private const string ViewSuffix = "View";
 
 		private static readonly string[] ConcreteSuffixes = new[] {
-																	  "Control",
-																	  "Dialog",
-																	  "Window"
+																	  ControlSuffix,
+																	  DialogSuffix,
+																	  WindowSuffix
 																  };
 
 		private const string ControlSuffix = "Control";

@@ -13,7 +13,7 @@ namespace JetBrains.Annotations
 		/// <summary>
 		/// Default value. By default element is marked as used explicitly and nothing else.
 		/// </summary>
-		Default = 1 << 0 | 1 << 1 | 1 << 2,
+		Default = Access | Assign | InstantiatedWithFixedConstructorSignature,
 
 		/// <summary>
 		/// Element is marked as used explicitly, e.g. RaiseXXX obsolete method is used.
