@@ -315,7 +315,7 @@ namespace CyreLin
 				isError = !WasLastOperationOK;
 
 			// Zero means success; nothing is logged and false is returned.
-			if ((uint)errorCode == 0)
+			if (errorCode == PLSDKError.PL_ERR_OK)
 				return false;
 
 			var message = new StringBuilder();
@@ -330,9 +330,9 @@ namespace CyreLin
 			if (ShouldLogErrorDetails && useLastError)
 			{
 				PLSDKErrorInfo errorInfo = LastErrorInfo;
-				if ((ushort)errorInfo.blame != 0)
+				if (errorInfo.blame != 0)
 					message.AppendFormat("{0}Type: {1}", Environment.NewLine, errorInfo.blame_text);
-				if ((ushort)errorInfo.origin != 0)
+				if (errorInfo.origin != 0)
 					message.AppendFormat("{0}Origin: {1}", Environment.NewLine, errorInfo.origin_text);
 				message.AppendFormat("{0}Recommendation: {1}", Environment.NewLine, errorInfo.action_text);
 			}
@@ -392,7 +392,7 @@ namespace CyreLin
 			foreach (Func<PLSDKStatusInfo, PLSDKCallbackReturn> callback in handlers.GetInvocationList())
 			{
 				var result = callback(statusInfo);
-				if ((int)result != 0)
+				if (result != PLSDKCallbackReturn.PL_CB_RETURN_NORMAL)
 					return (int)result;
 			}
 			return 0;
@@ -404,24 +404,24 @@ namespace CyreLin
 			// The SDK string is wrapped in a using block so its native memory is released after
 			// being copied into a managed string; a null id sends the SDK no GUID.
 			using (PLSDKString objectXmlSdkString = new PLSDKString(PL_ListDetails(_sdkHandle, (int)requestType, objectId.ToOptionalString())))
-				return (string)objectXmlSdkString;
+				return objectXmlSdkString;
 		}
 
-		public string GetBrandOwnerXml(Guid? objectId = default(Guid?)) => GetObjectXml(PLSDKRequestType.BrandOwner, objectId);
+		public string GetBrandOwnerXml(Guid? objectId = null) => GetObjectXml(PLSDKRequestType.BrandOwner, objectId);
 
-		public string GetSubstrateXml(Guid? objectId = default(Guid?)) => GetObjectXml(PLSDKRequestType.Substrate, objectId);
+		public string GetSubstrateXml(Guid? objectId = null) => GetObjectXml(PLSDKRequestType.Substrate, objectId);
 
-		public string GetPrintingConditionXml(Guid? objectId = default(Guid?)) => GetObjectXml(PLSDKRequestType.PrintingCondition, objectId);
+		public string GetPrintingConditionXml(Guid? objectId = null) => GetObjectXml(PLSDKRequestType.PrintingCondition, objectId);
 
-		public string GetFinishXml(Guid? objectId = default(Guid?)) => GetObjectXml(PLSDKRequestType.Finish, objectId);
+		public string GetFinishXml(Guid? objectId = null) => GetObjectXml(PLSDKRequestType.Finish, objectId);
 
-		public string GetWorkflowXml(Guid? objectId = default(Guid?)) => GetObjectXml(PLSDKRequestType.Workflow, objectId);
+		public string GetWorkflowXml(Guid? objectId = null) => GetObjectXml(PLSDKRequestType.Workflow, objectId);
 
-		public string GetDependentStandardConditionXml(Guid? objectId = default(Guid?)) => GetObjectXml(PLSDKRequestType.DependentStandardCondition, objectId);
+		public string GetDependentStandardConditionXml(Guid? objectId = null) => GetObjectXml(PLSDKRequestType.DependentStandardCondition, objectId);
 
-		public string GetWorkingStandardXml(Guid? objectId = default(Guid?)) => GetObjectXml(PLSDKRequestType.WorkingStandard, objectId);
+		public string GetWorkingStandardXml(Guid? objectId = null) => GetObjectXml(PLSDKRequestType.WorkingStandard, objectId);
 
-		public string GetColorSpecificationXml(Guid? objectId = default(Guid?)) => GetObjectXml(PLSDKRequestType.ColorSpecification, objectId);
+		public string GetColorSpecificationXml(Guid? objectId = null) => GetObjectXml(PLSDKRequestType.ColorSpecification, objectId);
 
 		public string GetUserDetailsXml() => GetObjectXml(PLSDKRequestType.UserDetails);
 
@@ -433,12 +433,12 @@ namespace CyreLin
 		{
 			return GetUserDetailsXml();
 		}
-		public string GetPaletteXml(Guid? objectId = default(Guid?)) => GetObjectXml(PLSDKRequestType.PaletteInfo, objectId);
+		public string GetPaletteXml(Guid? objectId = null) => GetObjectXml(PLSDKRequestType.PaletteInfo, objectId);
 
-		public string GetAvailablePalettesXml(string username, string applicationId, Guid? paletteId = default(Guid?), Guid? brandOwnerId = default(Guid?))
+		public string GetAvailablePalettesXml(string username, string applicationId, Guid? paletteId = null, Guid? brandOwnerId = null)
 		{
 			using (PLSDKString objectXmlSdkString = new PLSDKString(PL_PaletteCheckAccess(_sdkHandle, username, applicationId, null, null, brandOwnerId.ToOptionalString(), paletteId.ToOptionalString())))
-				return (string)objectXmlSdkString;
+				return objectXmlSdkString;
 		}
 
 		// Parses the XML from the SDK, creates a collection of objects from the XML doc through the specified conversion function.
@@ -515,18 +515,18 @@ namespace CyreLin
 		/// The id argument is ignored because the palette and brand owner filters are captured by
 		/// the lambda.
 		/// </summary>
-		public IList<IPLPalette> GetAvailablePalettes(string username, string applicationId, Guid? paletteId = default(Guid?), Guid? brandOwnerId = default(Guid?)) => GetObjectsFromXmlCall(unusedId => GetAvailablePalettesXml(username,applicationId,paletteId,brandOwnerId), xDoc => _plwsObjectFactory.PalettesFromDocument(xDoc));
+		public IList<IPLPalette> GetAvailablePalettes(string username, string applicationId, Guid? paletteId = null, Guid? brandOwnerId = null) => GetObjectsFromXmlCall(unusedId => GetAvailablePalettesXml(username,applicationId,paletteId,brandOwnerId), xDoc => _plwsObjectFactory.PalettesFromDocument(xDoc));
 
 		public string GetPaletteCxf(Guid? paletteId, bool shouldIncludeTints = false, bool shouldForceLoadIntoCache = false)
 		{
-			// Picks the SDK request code: force-load adds ten to the base code and tints add one,
-			// e.g. force-load with tints gives 41, and neither gives 30.
-			int requestType = shouldForceLoadIntoCache
-				? (shouldIncludeTints ? 41 : 40)
-				: (shouldIncludeTints ? 31 : 30);
+			// Picks the SDK request: a forced load into the cache, or a plain get, each with or
+			// without tints.
+			PLSDKRequestType requestType = shouldForceLoadIntoCache
+				? (shouldIncludeTints ? PLSDKRequestType.LoadPaletteWithTints : PLSDKRequestType.LoadPalette)
+				: (shouldIncludeTints ? PLSDKRequestType.GetPaletteWithTints : PLSDKRequestType.GetPalette);
 			// Unlike GetObjectXml, a null id is passed as an empty string rather than as no GUID.
-			using (var paletteXmlSdkString = new PLSDKString(PL_ListDetails(_sdkHandle, requestType, paletteId.ToString())))
-				return (string)paletteXmlSdkString;
+			using (var paletteXmlSdkString = new PLSDKString(PL_ListDetails(_sdkHandle, (int)requestType, paletteId.ToString())))
+				return paletteXmlSdkString;
 		}
 
 		public PLSDKCacheControlDirective SetDefaultCacheFlags(
@@ -563,7 +563,7 @@ namespace CyreLin
 		public string CreateIslandModeRequest(string username, string password, string applicationId, string islandModePassword, string cacheBasePath = null)
 		{
 			using (PLSDKString objectXmlSdkString = new PLSDKString(PL_Offline_IslandRequest(_sdkHandle, username, password, applicationId, cacheBasePath, islandModePassword)))
-				return (string)objectXmlSdkString;
+				return objectXmlSdkString;
 		}
 
 		public string CreateIslandModeRequest(string islandModePassword = null)

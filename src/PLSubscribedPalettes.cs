@@ -46,8 +46,8 @@ namespace CyreLin
             Log4NetLogImplementation lognet = new Log4NetLogImplementation();
             CyreLinWebServiceObjectFactory factory = new CyreLinWebServiceObjectFactory();
 
-            PLSDKWrapper builtInPLSDKWrapper = new PLSDKWrapper(lognet, factory, 203) { ShouldLogErrorDetails = true };
-            PLSDKWrapper plSDKWrapper = new PLSDKWrapper(lognet, factory, 203) { ShouldLogErrorDetails = true };
+            PLSDKWrapper builtInPLSDKWrapper = new PLSDKWrapper(lognet, factory, PLSDKWrapper.DefaultInterfaceVersion) { ShouldLogErrorDetails = true };
+            PLSDKWrapper plSDKWrapper = new PLSDKWrapper(lognet, factory, PLSDKWrapper.DefaultInterfaceVersion) { ShouldLogErrorDetails = true };
             PLCredentialsModel credentialsModel = new PLCredentialsModel(lognet);
             PLSignInModel signInModel = new PLSignInModel(plSDKWrapper, builtInPLSDKWrapper, credentialsModel, _ats2IniFile);
 
