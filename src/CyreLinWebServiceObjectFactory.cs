@@ -23,10 +23,7 @@ namespace CyreLin
         private const string BrandOwnerID = "BrandOwnerOID";
         private const string Name = "Name";
         private const string MainContactName = "MainContactName";
-        /// <summary>
-        /// The constant is named MainContract but holds the MainContactEmail element name.
-        /// </summary>
-        private const string MainContractEmail = "MainContactEmail";
+        private const string MainContactEmail = "MainContactEmail";
         private const string Status = "Status";
         private const string UserID = "UserID";
         private const string CreationDate = "CreationDate";
@@ -61,7 +58,7 @@ namespace CyreLin
                 ID = element.ChildGuid(BrandOwnerID),
                 Name = element.ChildString(Name),
                 MainContactName = element.ChildString(MainContactName),
-                MainContactEmail = element.ChildString(MainContractEmail),
+                MainContactEmail = element.ChildString(MainContactEmail),
                 AliasFormat = element.ChildString("AliasFormat"),
                 Status = element.ChildStatus(Status),
                 UserID = element.ChildString(UserID),

@@ -46,10 +46,10 @@ namespace CyreLin
             Log4NetLogImplementation lognet = new Log4NetLogImplementation();
             CyreLinWebServiceObjectFactory factory = new CyreLinWebServiceObjectFactory();
 
-            PLSDKWrapper builtInPLSDKWrapper = new PLSDKWrapper(lognet, factory, PLSDKWrapper.DefaultInterfaceVersion) { ShouldLogErrorDetails = true };
             PLSDKWrapper plSDKWrapper = new PLSDKWrapper(lognet, factory, PLSDKWrapper.DefaultInterfaceVersion) { ShouldLogErrorDetails = true };
+            PLSDKWrapper builtInPLSDKWrapper = new PLSDKWrapper(lognet, factory, PLSDKWrapper.DefaultInterfaceVersion) { ShouldLogErrorDetails = true };
             PLCredentialsModel credentialsModel = new PLCredentialsModel(lognet);
-            PLSignInModel signInModel = new PLSignInModel(plSDKWrapper, builtInPLSDKWrapper, credentialsModel, _ats2IniFile);
+            PLSignInModel signInModel = new PLSignInModel(builtInPLSDKWrapper, plSDKWrapper, credentialsModel, _ats2IniFile);
 
             // Personal credentials are tried only when the built-in connection reports true and
             // both a user name and a password are stored.
@@ -59,16 +59,16 @@ namespace CyreLin
             }
 
             // Sync SDKWrapper cache config settings with PLPaletteChooserWindow Model
-            plSDKWrapper.IslandMode = signInModel.IslandMode;
-            plSDKWrapper.CacheFolder = signInModel.CacheFolder;
             builtInPLSDKWrapper.IslandMode = signInModel.IslandMode;
             builtInPLSDKWrapper.CacheFolder = signInModel.CacheFolder;
+            plSDKWrapper.IslandMode = signInModel.IslandMode;
+            plSDKWrapper.CacheFolder = signInModel.CacheFolder;
 
             // With neither sign-in succeeding, both update lists stay as they were, and
             // CheckUpdates then finds nothing new to show or write.
             if (signInModel.IsBuiltInSignedIn || signInModel.IsSignedIn)
             {
-                PLPaletteChooserModel paletteChooserModel = new PLPaletteChooserModel(plSDKWrapper, builtInPLSDKWrapper, _ats2IniFile, new ProcessFactory());
+                PLPaletteChooserModel paletteChooserModel = new PLPaletteChooserModel(builtInPLSDKWrapper, plSDKWrapper, _ats2IniFile, new ProcessFactory());
                 IList<IPLPalette> plPalettes = paletteChooserModel.LoadValidSubscriptions();
 
                 // Matches service palettes to stored groups by GUID; new Guid throws if a stored

@@ -268,14 +268,14 @@ namespace CyreLin.Views
         private void OnListBoxItemSelected(ListBoxItem obj)
         {
             // The lookup goes by item reference, so two objects sharing a name stay apart.
-            List<ICyreLinNamedIdentifiedBaseObject> workflow = _plObjects
+            List<ICyreLinNamedIdentifiedBaseObject> matchingObjects = _plObjects
                 .Where(x => x.Value == obj)
                 .Select(x => x.Key).ToList();
 
             // No match raises nothing.
-            if (workflow.Any())
+            if (matchingObjects.Any())
             {
-                EObjectSelected?.Invoke(workflow.First());
+                EObjectSelected?.Invoke(matchingObjects.First());
             }
         }
 
